@@ -104,7 +104,7 @@ public class Code_Game : MonoBehaviour
             check = true;
         }
 
-        if (largeText.text == "Vingança" || largeText.text == "Assassinato" || largeText.text == "Preconceito" || largeText.text == "Apocalipse" || largeText.text == "Religião" || largeText.text == "Racismo" || largeText.text == "Xenofobia" || largeText.text == "Presidente" || largeText.text == "Exploração" || largeText.text == "Escravidão" && check == false)
+        if (largeText.text == "Vingança" || largeText.text == "Assassinato" || largeText.text == "Preconceito" || largeText.text == "Apocalipse" || largeText.text == "Religião" || largeText.text == "Racismo" || largeText.text == "Xenofobia" || largeText.text == "Presidente" || largeText.text == "Exploração" || largeText.text == "Injustiça" || largeText.text == "Escravidão" && check == false)
         {
             cardImage.sprite = card03;
             check = true;

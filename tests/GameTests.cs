@@ -61,6 +61,7 @@ public class GameTests
     [InlineData("Hacking", "card01")]
     [InlineData("Pandemia", "card02")]
     [InlineData("Vingança", "card03")]
+    [InlineData("Injustiça", "card03")]
     public void EachThemeShowsTheCardOfItsList(string theme, string card)
     {
         code.largeText.text = theme;
