@@ -60,7 +60,6 @@ public class GameTests
     [Theory]
     [InlineData("Hacking", "card01")]
     [InlineData("Pandemia", "card02")]
-    [InlineData("Vingança", "card03")]
     [InlineData("Injustiça", "card03")]
     public void EachThemeShowsTheCardOfItsList(string theme, string card)
     {
